@@ -94,8 +94,8 @@ namespace Com.weldaVo.iwAddinObjects
                         Extension = System.IO.Path.GetExtension(Name);
                     }
 
-                    if (!_sPath.EndsWith("\\"))
-                        _sPath += "\\";
+                    if (!_sPath.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()))
+                        _sPath += System.IO.Path.DirectorySeparatorChar;
                 }
             }
         }
@@ -184,7 +184,7 @@ namespace Com.weldaVo.iwAddinObjects
 
                 var sDir = System.IO.Path.GetDirectoryName(sFullName);
                 if (!string.IsNullOrEmpty(sDir) &&
-                    !sDir.ToLowerInvariant().Contains("\\nrportbl\\"))
+                    !sDir.ToLowerInvariant().Contains(System.IO.Path.DirectorySeparatorChar + "nrportbl" + System.IO.Path.DirectorySeparatorChar))
                 {
                     _wDocument = WDocumentManager.GetWObjectFromPath(sFullName);
                 }

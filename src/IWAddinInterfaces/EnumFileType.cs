@@ -1,0 +1,7 @@
+namespace Com.weldaVo.IWAddinInterfaces
+{
+	public enum EnumFileType
+	{
+		TypeNormal
+	}
+}

@@ -1,0 +1,7 @@
+namespace weldaVo.IWInterfaces
+{
+	public interface IWDocument
+	{
+		string FilePath { get; set; }
+	}
+}

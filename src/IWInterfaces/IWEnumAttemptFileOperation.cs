@@ -1,0 +1,6 @@
+namespace weldaVo.IWInterfaces
+{
+	public enum IWEnumAttemptFileOperation
+	{
+	}
+}

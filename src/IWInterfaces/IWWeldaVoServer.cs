@@ -1,0 +1,7 @@
+namespace weldaVo.IWInterfaces
+{
+	public interface IWWeldaVoServer
+	{
+		IWEnumConnectionMode IsConnected { get; }
+	}
+}

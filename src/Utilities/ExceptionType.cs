@@ -1,0 +1,7 @@
+namespace weldaVo.Utilities
+{
+	public enum ExceptionType
+	{
+		SystemException
+	}
+}

@@ -1,0 +1,6 @@
+namespace Com.weldaVo.iwCommandUtilities
+{
+	public enum OptimizeFor
+	{
+	}
+}

@@ -6,36 +6,27 @@ namespace Com.weldaVo.iwAddinObjects.Tests
 {
 	public class WAddinAcrobatAppTests
 	{
-		private static int Open(string fileName, out bool opened)
+		private readonly WAddinAcrobatApp m_App = new WAddinAcrobatApp();
+		private bool m_Opened;
+		private bool m_Cancel;
+
+		public WAddinAcrobatAppTests()
 		{
-			var app = new WAddinAcrobatApp();
-			var raised = false;
-			app.Open += (sender, e) => raised = Object.ReferenceEquals(sender, app);
-			var cancel = false;
-			try
-			{
-				return app.OpenDocument(fileName, default(IWEnumAttemptFileOperation), ref cancel);
-			}
-			finally
-			{
-				opened = raised;
-			}
+			m_App.Open += (sender, e) => m_Opened = sender == m_App;
 		}
 
 		[Fact]
 		public void OpensTheFileAndRaisesOpen()
 		{
-			bool opened;
-			Assert.Equal(0, Open("/bin/true", out opened));
-			Assert.True(opened);
+			Assert.Equal(0, m_App.OpenDocument("/bin/true", default(IWEnumAttemptFileOperation), ref m_Cancel));
+			Assert.True(m_Opened);
 		}
 
 		[Fact]
 		public void AFileThatCannotBeStartedThrowsWithoutOpen()
 		{
-			bool opened = true;
-			Assert.ThrowsAny<Exception>(() => Open("/nonexistent/a.pdf", out opened));
-			Assert.False(opened);
+			Assert.ThrowsAny<Exception>(() => m_App.OpenDocument("/nonexistent/a.pdf", default(IWEnumAttemptFileOperation), ref m_Cancel));
+			Assert.False(m_Opened);
 		}
 	}
 }

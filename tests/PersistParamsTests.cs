@@ -9,10 +9,11 @@ namespace Com.weldaVo.iwAddinObjects.Tests
 		{
 			using (new RegistrySnapshot("SOFTWARE\\Interwoven"))
 			{
-				new PersistParams { UseISO19005_1 = true, BitmapMissingFonts = false, KeepIRM = false }.Persist();
+				new PersistParams { OpenAfterExport = false, UseISO19005_1 = true, BitmapMissingFonts = false, KeepIRM = false }.Persist();
 
 				var loaded = new PersistParams();
 				Assert.True(loaded.Load());
+				Assert.False(loaded.OpenAfterExport);
 				Assert.True(loaded.UseISO19005_1);
 				Assert.False(loaded.BitmapMissingFonts);
 				Assert.False(loaded.KeepIRM);

@@ -136,7 +136,10 @@ namespace Com.weldaVo.iwAddinObjects
 					var subkey = this.m_reg.OpenSubKey(this.GeneralSubkey);
 					if ((subkey != null))
 					{
-						subkey.Close();
+						if (bool.TryParse(((string)(subkey.GetValue(this.strOpenAfterExport))), out bTmp))
+						{
+							this.m_OpenAfterExport = bTmp;
+						}subkey.Close();
 					}
 					subkey = this.m_reg.OpenSubKey(this.PDFSubkey);
 					if ((subkey != null))

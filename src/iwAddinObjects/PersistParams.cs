@@ -131,37 +131,38 @@ namespace Com.weldaVo.iwAddinObjects
 			try
 			{
 				this.m_reg = Registry.CurrentUser.OpenSubKey(this.ExportAsFixedFormatPath, true);
-				if ((this.m_reg != null))
+				if (this.m_reg != null)
 				{
 					var subkey = this.m_reg.OpenSubKey(this.GeneralSubkey);
-					if ((subkey != null))
+					if (subkey != null)
 					{
-						if (bool.TryParse(((string)(subkey.GetValue(this.strOpenAfterExport))), out bTmp))
+						if (bool.TryParse((string)subkey.GetValue(this.strOpenAfterExport), out bTmp))
 						{
 							this.m_OpenAfterExport = bTmp;
-						}subkey.Close();
+						}
+						subkey.Close();
 					}
 					subkey = this.m_reg.OpenSubKey(this.PDFSubkey);
-					if ((subkey != null))
+					if (subkey != null)
 					{
-						bTmp = false;
-						if (bool.TryParse(((string)(subkey.GetValue(this.strUseISO19005_1))), out bTmp))
+						if (bool.TryParse((string)subkey.GetValue(this.strUseISO19005_1), out bTmp))
 						{
 							this.m_UseISO19005_1 = bTmp;
 						}
-						bTmp = false;
-						if (bool.TryParse(((string)(subkey.GetValue(this.strBitmapMissingFonts))), out bTmp))
+						if (bool.TryParse((string)subkey.GetValue(this.strBitmapMissingFonts), out bTmp))
 						{
 							this.m_BitmapMissingFonts = bTmp;
-						}subkey.Close();
+						}
+						subkey.Close();
 					}
 					subkey = this.m_reg.OpenSubKey(this.XPSSubkey);
-					if ((subkey != null))
+					if (subkey != null)
 					{
-						if (bool.TryParse(((string)(subkey.GetValue(this.strKeepIRM))), out bTmp))
+						if (bool.TryParse((string)subkey.GetValue(this.strKeepIRM), out bTmp))
 						{
 							this.m_KeepIRM = bTmp;
-						}subkey.Close();
+						}
+						subkey.Close();
 					}
 				}
 			}
@@ -174,7 +175,7 @@ namespace Com.weldaVo.iwAddinObjects
 		public virtual bool Persist()
 		{
 			var bPersisted = false;
-			if ((this.m_reg == null))
+			if (this.m_reg == null)
 			{
 				this.m_reg = Registry.CurrentUser.CreateSubKey(this.ExportAsFixedFormatPath);
 				this.m_reg.CreateSubKey(this.GeneralSubkey);
@@ -183,35 +184,35 @@ namespace Com.weldaVo.iwAddinObjects
 				this.m_reg.Close();
 			}
 			this.m_reg = Registry.CurrentUser.OpenSubKey(this.ExportAsFixedFormatPath, true);
-			if ((this.m_reg != null))
+			if (this.m_reg != null)
 			{
 				var subkey = m_reg.OpenSubKey(this.GeneralSubkey, true);
-				if ((subkey == null))
+				if (subkey == null)
 				{
 					subkey = m_reg.CreateSubKey(this.GeneralSubkey, RegistryKeyPermissionCheck.ReadWriteSubTree);
 				}
-				if ((subkey != null))
+				if (subkey != null)
 				{
 					subkey.SetValue(this.strOpenAfterExport, this.m_OpenAfterExport);
 					subkey.Close();
 				}
 				subkey = m_reg.OpenSubKey(this.PDFSubkey, true);
-				if ((subkey == null))
+				if (subkey == null)
 				{
 					subkey = m_reg.CreateSubKey(this.PDFSubkey, RegistryKeyPermissionCheck.ReadWriteSubTree);
 				}
-				if ((subkey != null))
+				if (subkey != null)
 				{
 					subkey.SetValue(this.strUseISO19005_1, this.m_UseISO19005_1);
 					subkey.SetValue(this.strBitmapMissingFonts, this.m_BitmapMissingFonts);
 					subkey.Close();
 				}
 				subkey = m_reg.OpenSubKey(this.XPSSubkey, true);
-				if ((subkey == null))
+				if (subkey == null)
 				{
 					subkey = m_reg.CreateSubKey(this.XPSSubkey, RegistryKeyPermissionCheck.ReadWriteSubTree);
 				}
-				if ((subkey != null))
+				if (subkey != null)
 				{
 					subkey.SetValue(this.strKeepIRM, this.m_KeepIRM);
 					subkey.Close();

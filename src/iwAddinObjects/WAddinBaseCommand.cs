@@ -18,7 +18,7 @@ namespace Com.weldaVo.iwAddinObjects
             {
                 var wServer = ContextItems?.ObjectByName("weldaVo.Selected.Server") as IWWeldaVoServer;
                 if (wServer != null)
-                    return (wServer).IsConnected;
+                    return wServer.IsConnected;
 
                 if (WServerMgr.Instance.PreferredServer == null)
                     return IWEnumConnectionMode.IW_CONNECTION_MODE_OFFLINE;

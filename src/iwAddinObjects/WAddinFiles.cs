@@ -71,7 +71,7 @@ namespace Com.weldaVo.iwAddinObjects
                 m_aFilesHash.Remove(sName);
                 for (int i = 0; i < m_aFiles.Count; i++)
                 {
-                    var oWSOpenFile = (m_aFiles[i] as IWAddinFile);
+                    var oWSOpenFile = m_aFiles[i] as IWAddinFile;
                     if (String.Compare(oWSOpenFile.Name, sName, StringComparison.OrdinalIgnoreCase) == 0)
                     {
                         m_aFiles.Remove(oWSOpenFile);
@@ -83,7 +83,7 @@ namespace Com.weldaVo.iwAddinObjects
 
         public void RemoveByObject(object element)
         {
-            var oWSOpenFile = (element as IWAddinFile);
+            var oWSOpenFile = element as IWAddinFile;
             if (oWSOpenFile == null)
                 return;
             if (m_aFiles.Contains(element))
@@ -100,7 +100,7 @@ namespace Com.weldaVo.iwAddinObjects
                 throw new RangeException(RangeException.RangeErrors.IndexOutOfRange);
             }
 
-            var oWSOpenFile = (m_aFiles[index] as IWAddinFile);
+            var oWSOpenFile = m_aFiles[index] as IWAddinFile;
             if(oWSOpenFile != null)
             {
                 m_aFilesHash.Remove(oWSOpenFile.Name.ToLowerInvariant());
